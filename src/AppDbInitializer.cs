@@ -121,9 +121,7 @@ namespace webAppCourse.Data
                         {
                             // ChanelId and LectorId here are raw key values that assume the
                             // identity columns numbered the rows seeded above from 1 in list
-                            // order. Only three channels are seeded, so a course with ChanelId 4
-                            // needs a fourth channel row to exist, or the insert will fail on a
-                            // foreign key check.
+                            // order.
                             Name = "C# kurz",
                             Description = "Nauč sa programovať v jazyku C#",
                             Price = 40,
@@ -162,7 +160,7 @@ namespace webAppCourse.Data
                             Description = "nauč sa programovať ešte dnes",
                             Price = 9,
                             ImageURL = "https://www.literama.sk/data/KATEGORIA/photos/329/programovanie-66.jpg",
-                            ChanelId = 4,
+                            ChanelId = 2,
                             LectorId = 4,
                             MovieCategory = CourseCategory.Programming,
                             DescriptionDetail = "Naučím ťa programovať. Lebo je to sranda. Poťukáš gombíky a stanú sa veci! A to je super. " +
@@ -177,7 +175,7 @@ namespace webAppCourse.Data
                             Description = "Nauč sa základy jazyka C++",
                             Price = 14,
                             ImageURL = "https://miro.medium.com/max/1200/1*oFfl-1UKLtd8XOswpwgriA.png",
-                            ChanelId = 4,
+                            ChanelId = 2,
                             LectorId = 2,
                             MovieCategory = CourseCategory.Programming,
                             DescriptionDetail = "Kurz C++ Elementary je online kurz určený pre každého, kto chce začať programovať, alebo aspoň pre toho, kto sa chce učiť vyššie programovacie jazyky, medzi ktoré patrí aj jazyk C++. Programovanie v jazyku C++ je náročnejšie, preto to nemožno zhrnúť v jednom online kurze. Práve preto pre teba pripravujeme ďalšie kurzy jazyka C++, ktoré budú postupne na seba nadväzovať." +
@@ -194,7 +192,7 @@ namespace webAppCourse.Data
                             Description = "Základy tvorby datáz v SQL",
                             Price = 68,
                             ImageURL = "https://i0.wp.com/learn.onemonth.com/wp-content/uploads/2019/07/image2-1.png?fit=600%2C315&ssl=1",
-                            ChanelId = 4,
+                            ChanelId = 2,
                             LectorId = 3,
                             MovieCategory = CourseCategory.Language,
                             DescriptionDetail = "V tomto online kurze sa naučíš komunikovať s databázami. " +
@@ -212,7 +210,7 @@ namespace webAppCourse.Data
                             Description = "Kurz fotografovania pre pokročilých",
                             Price = 55,
                             ImageURL = "http://bfhm.cz/wp-content/uploads/cursos-de-fotografia-3.jpg",
-                            ChanelId = 4,
+                            ChanelId = 2,
                             LectorId = 5,
                             MovieCategory = CourseCategory.Marketing,
 

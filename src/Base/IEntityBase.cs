@@ -1,0 +1,7 @@
+namespace webAppCourse.Data.Base
+{
+    public interface IEntityBase
+    {
+        int Id { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace webAppCourse.Models
+{
+    public enum CourseCategory
+    {
+        Programming,
+        Language,
+        Marketing
+    }
+}

@@ -1,0 +1,8 @@
+namespace webAppCourse.Models
+{
+    public enum CourseRequierment
+    {
+        Zaciatocnik,
+        Pokrocilý
+    }
+}

@@ -1,0 +1,9 @@
+using webAppCourse.Data.Base;
+using webAppCourse.Models;
+
+namespace webAppCourse.Data.Services
+{
+    public interface IProducersService : IEntityBaseRepository<Lector>
+    {
+    }
+}

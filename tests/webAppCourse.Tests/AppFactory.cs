@@ -1,0 +1,47 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Data.Sqlite;
+
+namespace webAppCourse.Tests
+{
+    /// <summary>
+    /// Hosts the real Program on a SQLite file of its own, seeded at start.
+    /// </summary>
+    public class AppFactory : WebApplicationFactory<Program>
+    {
+        private readonly string _databasePath = Path.Combine(Path.GetTempPath(), $"webAppCourse-{Guid.NewGuid()}.db");
+
+        protected override void ConfigureWebHost(IWebHostBuilder builder)
+        {
+            builder.UseSetting("ConnectionStrings:DefaultConnectionString", $"Data Source={_databasePath}");
+        }
+
+        /// <summary>
+        /// A client signed in through the sign-in form.
+        /// </summary>
+        public async Task<HttpClient> SignInAsync(string email, string password)
+        {
+            var client = CreateClient();
+            var response = await client.PostAsync("/Account/Login", new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["Email"] = email,
+                ["Password"] = password
+            }));
+            response.EnsureSuccessStatusCode();
+            return client;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            SqliteConnection.ClearAllPools();
+            File.Delete(_databasePath);
+        }
+    }
+}
