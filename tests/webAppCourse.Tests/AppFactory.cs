@@ -1,12 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
-using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using Microsoft.Data.Sqlite;
+using Xunit;
 
 namespace webAppCourse.Tests
 {
@@ -22,18 +23,17 @@ namespace webAppCourse.Tests
             builder.UseSetting("ConnectionStrings:DefaultConnectionString", $"Data Source={_databasePath}");
         }
 
+        public static Task<HttpResponseMessage> PostFormAsync(HttpClient client, string url, params (string Name, string Value)[] fields) =>
+            client.PostAsync(url, new FormUrlEncodedContent(fields.Select(n => new KeyValuePair<string, string>(n.Name, n.Value))));
+
         /// <summary>
         /// A client signed in through the sign-in form.
         /// </summary>
         public async Task<HttpClient> SignInAsync(string email, string password)
         {
             var client = CreateClient();
-            var response = await client.PostAsync("/Account/Login", new FormUrlEncodedContent(new Dictionary<string, string>
-            {
-                ["Email"] = email,
-                ["Password"] = password
-            }));
-            response.EnsureSuccessStatusCode();
+            var response = await PostFormAsync(client, "/Account/Login", ("Email", email), ("Password", password));
+            Assert.Equal("/", response.RequestMessage.RequestUri.AbsolutePath);
             return client;
         }
 
