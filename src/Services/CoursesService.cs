@@ -74,8 +74,7 @@ namespace webAppCourse.Data.Services
 
             if (dbMovie != null)
             {
-                // Only these fields are copied; CourseRequierment and DescriptionDetail keep their
-                // stored values when a course is edited.
+                // Every field of the form is copied onto the stored course.
                 dbMovie.Name = data.Name;
                 dbMovie.Description = data.Description;
                 dbMovie.Price = data.Price;
@@ -83,6 +82,8 @@ namespace webAppCourse.Data.Services
                 dbMovie.ChanelId = data.CinemaId;
                 dbMovie.MovieCategory = data.CourseCategory;
                 dbMovie.LectorId = data.LectorId;
+                dbMovie.CourseRequierment = data.CourseRequirement;
+                dbMovie.DescriptionDetail = data.DescriptionDetail;
                
                 await _context.SaveChangesAsync();
             }

@@ -33,5 +33,50 @@ namespace webAppCourse.Tests
             }
             Assert.Contains("Programovanie v Java", page);
         }
+
+        private static readonly (string, string)[] CourseForm =
+        {
+            ("Name", "Kurz Pythonu"), ("Description", "Základy"), ("DescriptionDetail", "Podrobne o Pythone"), ("Price", "25.5"),
+            ("ImageURL", "http://localhost/python.png"), ("CourseCategory", "2"), ("CourseRequirement", "1"), ("CinemaId", "1"), ("LectorId", "5")
+        };
+
+        [Fact]
+        public async Task CreateAddsACourseAndRefusesAnEmptyName()
+        {
+            using var factory = new AppFactory();
+            var client = factory.CreateClient();
+            var refused = await AppFactory.PostFormAsync(client, "/Courses/Create", CourseForm.Select(n => n.Item1 == "Name" ? (n.Item1, "") : n).ToArray());
+            Assert.Contains("Name is required", await refused.Content.ReadAsStringAsync());
+            Assert.DoesNotContain("Kurz Pythonu", await client.GetStringAsync("/"));
+
+            await AppFactory.PostFormAsync(client, "/Courses/Create", CourseForm);
+            Assert.Contains("Kurz Pythonu", await client.GetStringAsync("/"));
+        }
+
+        [Fact]
+        public async Task EditSavesEveryField()
+        {
+            using var factory = new AppFactory();
+            await AppFactory.PostFormAsync(factory.CreateClient(), "/Courses/Edit/1", CourseForm);
+
+            using var scope = factory.Services.CreateScope();
+            var course = scope.ServiceProvider.GetRequiredService<AppDbContext>().Courses.Single(n => n.Id == 1);
+            Assert.Equal(("Kurz Pythonu", "Základy", "Podrobne o Pythone", 25.5, "http://localhost/python.png"),
+                (course.Name, course.Description, course.DescriptionDetail, course.Price, course.ImageURL));
+            Assert.Equal((CourseCategory.Marketing, CourseRequierment.Pokrocilý, 1, 5),
+                (course.MovieCategory, course.CourseRequierment, course.ChanelId, course.LectorId));
+        }
+
+        [Fact]
+        public async Task DetailsAndTheChannelAndLectorPagesShowTheSeededNames()
+        {
+            using var factory = new AppFactory();
+            var client = factory.CreateClient();
+            var details = await client.GetStringAsync("/Courses/Details/3");
+            Assert.Contains("Channel: Kurzy pre teba", details);
+            Assert.Contains("Lector: Pavol Dub", details);
+            Assert.Contains("Online Kurzy", await client.GetStringAsync("/Canals"));
+            Assert.Contains("Rastislav Brezina", await client.GetStringAsync("/Lectors"));
+        }
     }
 }
