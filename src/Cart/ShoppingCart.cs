@@ -33,8 +33,9 @@ namespace webAppCourse.Data.Cart
             return new ShoppingCart(services.GetRequiredService<AppDbContext>()) { ShoppingCartId = cartId };
         }
 
-        private ShoppingCartItem FindItem(Course course) =>
-            _context.ShoppingCartItems.FirstOrDefault(n => n.Course.Id == course.Id && n.ShoppingCartId == ShoppingCartId);
+        private IQueryable<ShoppingCartItem> CartItems => _context.ShoppingCartItems.Where(n => n.ShoppingCartId == ShoppingCartId);
+
+        private ShoppingCartItem FindItem(Course course) => CartItems.FirstOrDefault(n => n.Course.Id == course.Id);
 
         public void AddItemToCart(Course course)
         {
@@ -72,16 +73,13 @@ namespace webAppCourse.Data.Cart
             _context.SaveChanges();
         }
 
-        public List<ShoppingCartItem> GetShoppingCartItems() =>
-            _context.ShoppingCartItems.Where(n => n.ShoppingCartId == ShoppingCartId).Include(n => n.Course).ToList();
+        public List<ShoppingCartItem> GetShoppingCartItems() => CartItems.Include(n => n.Course).ToList();
 
-        public double GetShoppingCartTotal() =>
-            _context.ShoppingCartItems.Where(n => n.ShoppingCartId == ShoppingCartId).Select(n => n.Course.Price * n.Amount).Sum();
+        public double GetShoppingCartTotal() => CartItems.Select(n => n.Course.Price * n.Amount).Sum();
 
         public async Task ClearShoppingCartAsync()
         {
-            var items = await _context.ShoppingCartItems.Where(n => n.ShoppingCartId == ShoppingCartId).ToListAsync();
-            _context.ShoppingCartItems.RemoveRange(items);
+            _context.ShoppingCartItems.RemoveRange(await CartItems.ToListAsync());
             await _context.SaveChangesAsync();
         }
     }
