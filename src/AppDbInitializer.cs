@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Identity;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using System;
 using System.Collections.Generic;
@@ -247,6 +248,8 @@ CourseRequierment = CourseRequierment.Pokrocilý,
 
                 //Users
                 var userManager = serviceScope.ServiceProvider.GetRequiredService<UserManager<ApplicationUser>>();
+                // The passwords come from the settings, so a deployment sets its own.
+                var configuration = serviceScope.ServiceProvider.GetRequiredService<IConfiguration>();
                 // The admin is looked up by this email string, so the same value must be used on
                 // later starts for the existence check to match.
                 string adminUserEmail = "admin.com";
@@ -266,7 +269,7 @@ CourseRequierment = CourseRequierment.Pokrocilý,
                     // The result of CreateAsync is not checked, so a password rejected by the
                     // Identity rules leaves no user, and the role assignment that follows then
                     // runs on an account that was never stored.
-                    await userManager.CreateAsync(newAdminUser, "Admin@123");
+                    await userManager.CreateAsync(newAdminUser, configuration["SeedUsers:AdminPassword"]);
                     await userManager.AddToRoleAsync(newAdminUser, "Admin");
                 }
 
@@ -285,7 +288,7 @@ CourseRequierment = CourseRequierment.Pokrocilý,
                     };
                     // The same unchecked CreateAsync result applies here before the User role is
                     // given.
-                    await userManager.CreateAsync(newAppUser, "Test@123");
+                    await userManager.CreateAsync(newAppUser, configuration["SeedUsers:TestPassword"]);
                     await userManager.AddToRoleAsync(newAppUser, "User");
                 }
             }

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using Microsoft.AspNetCore.Hosting;
 using Xunit;
 
 namespace webAppCourse.Tests
@@ -18,6 +19,11 @@ namespace webAppCourse.Tests
             var wrong = await AppFactory.PostFormAsync(client, "/Account/Login", ("Email", "test@email.com"), ("Password", "Wrong@123"));
             Assert.Contains("Wrong credentials", await wrong.Content.ReadAsStringAsync());
             Assert.Equal("/Account/Login", (await client.GetAsync("/Orders")).RequestMessage.RequestUri.AbsolutePath);
+
+            using var own = new AppFactory();
+            using var configured = own.WithWebHostBuilder(n => n.UseSetting("SeedUsers:AdminPassword", "Own@4567"));
+            var admin = await AppFactory.PostFormAsync(configured.CreateClient(), "/Account/Login", ("Email", "admin.com"), ("Password", "Own@4567"));
+            Assert.Equal("/", admin.RequestMessage.RequestUri.AbsolutePath);
         }
 
         [Fact]
