@@ -21,8 +21,8 @@ namespace webAppCourse
                 options.UseSqlite(builder.Configuration.GetConnectionString("DefaultConnectionString")));
 
             builder.Services.AddScoped<ICourseService, CoursesService>();
-            builder.Services.AddScoped<ICinemasService, CanalsService>();
-            builder.Services.AddScoped<IProducersService, LectorsService>();
+            builder.Services.AddScoped<ICanalsService, CanalsService>();
+            builder.Services.AddScoped<ILectorsService, LectorsService>();
             builder.Services.AddScoped<IOrdersService, OrdersService>();
 
             builder.Services.AddHttpContextAccessor();

@@ -8,7 +8,7 @@ namespace webAppCourse.Data.Services
     /// <summary>
     /// Gets all its data access from the generic base repository and adds no queries of its own.
     /// </summary>
-    public class CanalsService : EntityBaseRepository<Canal>, ICinemasService
+    public class CanalsService : EntityBaseRepository<Canal>, ICanalsService
     {
         public CanalsService(AppDbContext context) : base(context)
         {

@@ -6,7 +6,7 @@ namespace webAppCourse.Data.Services
     /// <summary>
     /// All of its behaviour comes from the generic base repository for Lector.
     /// </summary>
-    public class LectorsService : EntityBaseRepository<Lector>, IProducersService
+    public class LectorsService : EntityBaseRepository<Lector>, ILectorsService
     {
         public LectorsService(AppDbContext context) : base(context)
         {

@@ -6,9 +6,9 @@ namespace webAppCourse.Controllers
 {
     public class CanalsController : Controller
     {
-        private readonly ICinemasService _service;
+        private readonly ICanalsService _service;
 
-        public CanalsController(ICinemasService service)
+        public CanalsController(ICanalsService service)
         {
             _service = service;
         }

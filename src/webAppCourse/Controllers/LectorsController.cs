@@ -6,9 +6,9 @@ namespace webAppCourse.Controllers
 {
     public class LectorsController : Controller
     {
-        private readonly IProducersService _service;
+        private readonly ILectorsService _service;
 
-        public LectorsController(IProducersService service)
+        public LectorsController(ILectorsService service)
         {
             _service = service;
         }

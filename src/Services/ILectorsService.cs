@@ -3,7 +3,7 @@ using webAppCourse.Models;
 
 namespace webAppCourse.Data.Services
 {
-    public interface ICinemasService : IEntityBaseRepository<Canal>
+    public interface ILectorsService : IEntityBaseRepository<Lector>
     {
     }
 }

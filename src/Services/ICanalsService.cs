@@ -3,7 +3,7 @@ using webAppCourse.Models;
 
 namespace webAppCourse.Data.Services
 {
-    public interface IProducersService : IEntityBaseRepository<Lector>
+    public interface ICanalsService : IEntityBaseRepository<Canal>
     {
     }
 }
