@@ -28,7 +28,7 @@ namespace webAppCourse.Data.Services
                 Description = data.Description,
                 Price = data.Price,
                 ImageURL = data.ImageURL,
-                ChanelId = data.CinemaId,
+                ChanelId = data.ChanelId,
                 MovieCategory = data.CourseCategory,
                 LectorId = data.LectorId,
                 CourseRequierment = data.CourseRequirement,
@@ -79,7 +79,7 @@ namespace webAppCourse.Data.Services
                 dbMovie.Description = data.Description;
                 dbMovie.Price = data.Price;
                 dbMovie.ImageURL = data.ImageURL;
-                dbMovie.ChanelId = data.CinemaId;
+                dbMovie.ChanelId = data.ChanelId;
                 dbMovie.MovieCategory = data.CourseCategory;
                 dbMovie.LectorId = data.LectorId;
                 dbMovie.CourseRequierment = data.CourseRequirement;

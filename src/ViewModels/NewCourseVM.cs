@@ -40,7 +40,7 @@ namespace webAppCourse.Data.ViewModels
 
         [Display(Name = "Channel")]
         [Required(ErrorMessage = "Channel is required")]
-        public int CinemaId { get; set; }
+        public int ChanelId { get; set; }
 
         [Display(Name = "Lector")]
         [Required(ErrorMessage = "Lector is required")]

@@ -37,7 +37,7 @@ namespace webAppCourse.Tests
         private static readonly (string, string)[] CourseForm =
         {
             ("Name", "Kurz Pythonu"), ("Description", "Základy"), ("DescriptionDetail", "Podrobne o Pythone"), ("Price", "25.5"),
-            ("ImageURL", "http://localhost/python.png"), ("CourseCategory", "2"), ("CourseRequirement", "1"), ("CinemaId", "1"), ("LectorId", "5")
+            ("ImageURL", "http://localhost/python.png"), ("CourseCategory", "2"), ("CourseRequirement", "1"), ("ChanelId", "1"), ("LectorId", "5")
         };
 
         [Fact]

@@ -54,7 +54,7 @@ namespace webAppCourse.Controllers
                 ImageURL = courseDetail.ImageURL,
                 CourseCategory = courseDetail.MovieCategory,
                 CourseRequirement = courseDetail.CourseRequierment,
-                CinemaId = courseDetail.ChanelId,
+                ChanelId = courseDetail.ChanelId,
                 LectorId = courseDetail.LectorId
             });
         }
