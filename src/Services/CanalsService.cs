@@ -1,6 +1,4 @@
-using Microsoft.EntityFrameworkCore;
 using webAppCourse.Data.Base;
-using webAppCourse.Data.ViewModels;
 using webAppCourse.Models;
 
 namespace webAppCourse.Data.Services

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using System;
 using System.Linq;
 using System.Threading.Tasks;
 using webAppCourse.Data.Base;
@@ -22,7 +21,7 @@ namespace webAppCourse.Data.Services
 
         public async Task AddNewCourse(NewCourseVM data)
         {
-            var newMovie = new Course()
+            var newCourse = new Course()
             {
                 Name = data.Name,
                 Description = data.Description,
@@ -36,7 +35,7 @@ namespace webAppCourse.Data.Services
                
 
             };
-            await _context.Courses.AddAsync(newMovie);
+            await _context.Courses.AddAsync(newCourse);
             await _context.SaveChangesAsync();
         }
 
@@ -46,12 +45,10 @@ namespace webAppCourse.Data.Services
         /// </summary>
         public async Task<Course> GetCoursID(int id)
         {
-            var movieDetails = await _context.Courses
+            return await _context.Courses
                 .Include(c => c.Canal)
                 .Include(p => p.lector)
             .FirstOrDefaultAsync(n => n.Id == id);
-
-            return movieDetails;
         }
 
 
@@ -70,20 +67,20 @@ namespace webAppCourse.Data.Services
         /// </summary>
         public async Task UpdateCourse(NewCourseVM data)
         {
-            var dbMovie = await _context.Courses.FirstOrDefaultAsync(n => n.Id == data.Id);
+            var dbCourse = await _context.Courses.FirstOrDefaultAsync(n => n.Id == data.Id);
 
-            if (dbMovie != null)
+            if (dbCourse != null)
             {
                 // Every field of the form is copied onto the stored course.
-                dbMovie.Name = data.Name;
-                dbMovie.Description = data.Description;
-                dbMovie.Price = data.Price;
-                dbMovie.ImageURL = data.ImageURL;
-                dbMovie.ChanelId = data.ChanelId;
-                dbMovie.MovieCategory = data.CourseCategory;
-                dbMovie.LectorId = data.LectorId;
-                dbMovie.CourseRequierment = data.CourseRequirement;
-                dbMovie.DescriptionDetail = data.DescriptionDetail;
+                dbCourse.Name = data.Name;
+                dbCourse.Description = data.Description;
+                dbCourse.Price = data.Price;
+                dbCourse.ImageURL = data.ImageURL;
+                dbCourse.ChanelId = data.ChanelId;
+                dbCourse.MovieCategory = data.CourseCategory;
+                dbCourse.LectorId = data.LectorId;
+                dbCourse.CourseRequierment = data.CourseRequirement;
+                dbCourse.DescriptionDetail = data.DescriptionDetail;
                
                 await _context.SaveChangesAsync();
             }
