@@ -2,9 +2,9 @@ using System.Security.Claims;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using webAppCourse.Data;
 using webAppCourse.Data.Cart;
 using webAppCourse.Data.Services;
+using webAppCourse.Data.ViewModels;
 
 namespace webAppCourse.Controllers
 {
@@ -19,19 +19,19 @@ namespace webAppCourse.Controllers
         private readonly ShoppingCart _shoppingCart;
         private readonly IOrdersService _ordersService;
 
-        public OrdersController(ICourseService course, ShoppingCart shop, IOrdersService or)
+        public OrdersController(ICourseService courseService, ShoppingCart shoppingCart, IOrdersService ordersService)
         {
-            _courseService = course;
-            _shoppingCart = shop;
-            _ordersService = or;
+            _courseService = courseService;
+            _shoppingCart = shoppingCart;
+            _ordersService = ordersService;
         }
 
         public async Task<IActionResult> Index()
         {
             // Only the first role claim is read; a user holding several roles is passed on with
             // whichever comes first.
-            string userId = User.FindFirstValue(System.Security.Claims.ClaimTypes.NameIdentifier);
-            string userRole = User.FindFirstValue(System.Security.Claims.ClaimTypes.Role);
+            string userId = User.FindFirstValue(ClaimTypes.NameIdentifier);
+            string userRole = User.FindFirstValue(ClaimTypes.Role);
 
             var orders = await _ordersService.GetOrdersByUserIdAndRoleAsync(userId, userRole);
             return View(orders);
@@ -44,7 +44,7 @@ namespace webAppCourse.Controllers
             // loaded list, not an empty one.
             _shoppingCart.ShoppingCartItems = items;
 
-            var response = new Data.ViewModels.ShoppingCartVM()
+            var response = new ShoppingCartVM()
             {
                 ShoppingCart = _shoppingCart,
                 ShoppingCartTotal = _shoppingCart.GetShoppingCartTotal()
@@ -68,8 +68,8 @@ namespace webAppCourse.Controllers
         {
             var items = _shoppingCart.GetShoppingCartItems();
 
-            string userId = User.FindFirstValue(System.Security.Claims.ClaimTypes.NameIdentifier);
-            string userEmailAddress = User.FindFirstValue(System.Security.Claims.ClaimTypes.Email);
+            string userId = User.FindFirstValue(ClaimTypes.NameIdentifier);
+            string userEmailAddress = User.FindFirstValue(ClaimTypes.Email);
 
             // The order is stored before the cart is cleared, so a failure while storing leaves
             // the cart intact for a retry.
